@@ -1,0 +1,7 @@
+// Stand-in for the game's placement animation: it only notes its call in Game.Calls.
+namespace Construction.Anim;
+
+public class PlayerAnimationData
+{
+    public void EnterAnimation(UnityEngine.Vector3 worldPos, ConstructionManager manager) => Game.Note();
+}

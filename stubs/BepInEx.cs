@@ -1,0 +1,28 @@
+// Stand-in for BepInEx 6 (IL2CPP), the plug-in loader: only what src/Plugin.cs uses.
+using System;
+using System.Collections;
+using UnityEngine;
+
+namespace BepInEx
+{
+    public class BepInPlugin : Attribute { public BepInPlugin(string GUID, string Name, string Version) { } }
+}
+
+namespace BepInEx.Logging { public class ManualLogSource { } }
+
+namespace BepInEx.Unity.IL2CPP
+{
+    public abstract class BasePlugin
+    {
+        public Logging.ManualLogSource Log { get; } = new();
+        public abstract void Load();
+    }
+}
+
+namespace BepInEx.Unity.IL2CPP.Utils
+{
+    public static class MonoBehaviourExtensions
+    {
+        public static Coroutine StartCoroutine(this MonoBehaviour self, IEnumerator routine) => new(routine);
+    }
+}
