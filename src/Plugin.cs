@@ -30,7 +30,7 @@ namespace BuildSpeed
     }
 
     [HarmonyPatch(typeof(PlayerAnimationData), "EnterAnimation")]
-    public class Patch
+    public class PlacementPatch
     {
         public static void Postfix(PlayerAnimationData __instance, Vector3 worldPos, ConstructionManager manager)
         {
