@@ -42,7 +42,7 @@ namespace BuildSpeed
 
 
     [HarmonyPatch(typeof(PlayerBuildingModeAction), "Run")]
-    public class Patch2
+    public class BuildActionPatch
     {
         /// <summary>
         /// Static, so one handle is shared by every build action.
