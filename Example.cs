@@ -1,4 +1,4 @@
-// Example: plays the loader and the game, and prints what the game was asked to do.
+// Example: plays the loader and the game; prints the game's calls.
 using BuildSpeed;
 using Construction;
 using Construction.Anim;
@@ -6,6 +6,6 @@ using UnityEngine;
 
 new Plugin().Load();
 new PlayerAnimationData().EnterAnimation(new Vector3(), new ConstructionManager());
-new PlayerBuildingModeAction().Run(new Sequencer(), new ConstructionModule(), new StructureElement(), false);
+new PlayerBuildingModeAction().Run(new Sequencer(), new ConstructionModule(), null, false);
 Coroutine.Advance(0.1f);
 System.Console.WriteLine(string.Join("\n", Game.Calls));

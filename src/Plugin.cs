@@ -45,9 +45,9 @@ namespace BuildSpeed
     public class BuildActionPatch
     {
         /// <summary>
-        /// Static, so one handle is shared by every build action.
+        /// Static, with one handle for each build action.
         /// </summary>
-        public static Coroutine routine = null;
+        public static Dictionary<PlayerBuildingModeAction, Coroutine> routines = new();
         public static void Postfix(PlayerBuildingModeAction __instance, IAnimationSequencer newSequencer, IConstructionModule newSequencerModule, StructureElement newSequencerPrefab, bool syncToRemote)
         {
             // Terminate the sequencer only outside the place-prompt state, so the prompt itself is
@@ -58,18 +58,17 @@ namespace BuildSpeed
             }
 
             // Stop any pending callback first, so at most one delayed cancel is outstanding at a
-            // time.
+            // time for each action.
             ClearRoutine(__instance);
 
-            routine = __instance.StartCoroutine(CrashCancelAnimCallback(__instance));
+            routines[__instance] = __instance.StartCoroutine(CrashCancelAnimCallback(__instance));
         }
 
         public static void ClearRoutine(PlayerBuildingModeAction buildAction)
         {
-            if (buildAction != null && routine != null)
+            if (buildAction != null && routines.Remove(buildAction, out var routine))
             {
                 buildAction.StopCoroutine(routine);
-                routine = null;
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's placement animation: it only notes its call in Game.Calls.
+// Stand-in for the game's placement animation.
 namespace Construction.Anim;
 
 public class PlayerAnimationData

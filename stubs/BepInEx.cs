@@ -1,4 +1,4 @@
-// Stand-in for BepInEx 6 (IL2CPP), the plug-in loader: only what src/Plugin.cs uses.
+// Stand-in for the BepInEx 6 (IL2CPP) loader.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -23,6 +23,6 @@ namespace BepInEx.Unity.IL2CPP.Utils
 {
     public static class MonoBehaviourExtensions
     {
-        public static Coroutine StartCoroutine(this MonoBehaviour self, IEnumerator routine) => new(routine);
+        public static Coroutine StartCoroutine(this MonoBehaviour self, IEnumerator routine) => new(routine) { Owner = self };
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's own types: each member only notes its call in Game.Calls.
+// Stand-in for the game: each member notes its call.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;

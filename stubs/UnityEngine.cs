@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a vector, and coroutines resumed by frames that the host moves on.
+// Stand-in for the Unity engine.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -7,15 +7,16 @@ namespace UnityEngine;
 public struct Vector3 { }
 public class WaitForSeconds(float seconds) { internal float Seconds = seconds; }
 
-public class MonoBehaviour { public void StopCoroutine(Coroutine routine) => Coroutine.Running.Remove(routine); }
+public class MonoBehaviour { public void StopCoroutine(Coroutine routine) { if (routine.Owner == this) Coroutine.Running.Remove(routine); } }
 
 public class Coroutine
 {
     internal static readonly List<Coroutine> Running = new();
     readonly IEnumerator routine;
     float wait;
+    internal MonoBehaviour Owner;
 
-    // As in Unity, it runs to its first yield at once.
+    // Runs to its first yield at once.
     internal Coroutine(IEnumerator routine)
     {
         this.routine = routine;
@@ -30,7 +31,7 @@ public class Coroutine
         else if (routine.Current is WaitForSeconds next) wait = next.Seconds;
     }
 
-    // The host's frame: resumes each coroutine whose wait is over after these seconds.
+    // The host's frame: resumes each coroutine whose wait is over.
     public static void Advance(float seconds)
     {
         foreach (var coroutine in Running.ToArray()) coroutine.Step(seconds);

@@ -12,7 +12,7 @@ public class PluginTests
     static PluginTests() => plugin.Load();
     public PluginTests() => Game.Calls.Clear();
 
-    static void Run(bool inPlacePrompt) => new PlayerBuildingModeAction().Run(new Sequencer(),
+    static void Run(PlayerBuildingModeAction action, bool inPlacePrompt) => action.Run(new Sequencer(),
         new ConstructionModule { InPlacePromptState = inPlacePrompt }, null, false);
 
     [Fact]
@@ -32,13 +32,16 @@ public class PluginTests
     [Fact]
     public void BuildActionIsCutShortOnceOutsideThePrompt()
     {
-        Run(true);
-        Run(false);
-        Run(false);
+        PlayerBuildingModeAction first = new(), second = new();
+        Run(first, true);
+        Run(first, false);
         Coroutine.Advance(0.04f);
+        Run(second, false);
         Assert.Equal(["Run()", "Run()", "Terminate()", "Run()", "Terminate()"], Game.Calls);
         Coroutine.Advance(0.02f);
-        Assert.Equal(13, Game.Calls.Count);
-        Assert.Equal(8, Game.Calls.Skip(5).Distinct().Count());
+        Run(second, false);
+        Coroutine.Advance(0.04f);
+        Assert.Equal(15, Game.Calls.Count);
+        Assert.Equal(10, Game.Calls.Skip(5).Distinct().Count());
     }
 }
